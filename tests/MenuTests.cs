@@ -18,6 +18,10 @@ public class MenuTests {
         EngineHost.reports.Clear();
     }
 
+    static string Names() {
+        return string.Join(" ", Enumerable.Range(1, 4).Select(seat => PlayerPrefs.GetString("player" + seat + "name")));
+    }
+
     static int Managers() {
         return EngineHost.scene.Count(gameObject => gameObject.tag != "Untagged");
     }
@@ -64,7 +68,7 @@ public class MenuTests {
         Assert.Contains("LoadScene MAIN", EngineHost.reports);
         Assert.Equal(3, PlayerPrefs.GetInt("NoOfPlayers"));
         Assert.Equal("G", PlayerPrefs.GetString("PlayerColor"));
-        Assert.Equal("You Computer1 Computer2 Computer3", string.Join(" ", Enumerable.Range(1, 4).Select(seat => PlayerPrefs.GetString("player" + seat + "name"))));
+        Assert.Equal("You Computer1 Computer2 Computer3", Names());
     }
 
     [Fact]
@@ -96,7 +100,7 @@ public class MenuTests {
         menu.input3_3.text = "Cy";
         menu.input4_4.text = "Dee";
         menu.LocalMPlayerNext();
-        Assert.Equal("Ann Bob Cy Old", string.Join(" ", Enumerable.Range(1, 4).Select(seat => PlayerPrefs.GetString("player" + seat + "name"))));
+        Assert.Equal("Ann Bob Cy Old", Names());
         Assert.Contains("LoadScene MAIN", EngineHost.reports);
     }
 
