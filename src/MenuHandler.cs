@@ -475,18 +475,8 @@ public class MenuHandler : MonoBehaviour {
         } else {
             AndroidJavaClass obj = new AndroidJavaClass("com.tallazo.renretia.RalvaRel");
             obj.CallStatic("viewShowVideo");
-
-            // The 50 coins are added as soon as the native video call returns, and that happens
-            // whether or not the video is then watched to the end. RewardLudoUser adds its own 100
-            // on top of this, so the two amounts are separate grants.
-            ScoreManager.instance.IncreaseCurrentScore(50);
-            SoundsManager.instance.PlayCoinCollectionSound();
-            // Start() is called again here, so every default-state step runs once more: the chosen
-            // colour goes back to "R", the player count goes back to 2, every selection panel, the
-            // coin panel and the reward panel are hidden, and the score label is reread from the
-            // "ludomainscore" key. It also starts one more looping LeanTween scale on the
-            // more-coin button each time.
-            Start();
+            // No coins are added here: the native side calls RewardLudoUser when the video is
+            // watched to the end, or VideoSkipped when it is not.
         }
     }
 
@@ -564,6 +554,7 @@ public class MenuHandler : MonoBehaviour {
 
         if (panelRules.activeSelf == true) {
             panelRules.SetActive(false);
+            rulesButton.GetComponentInChildren<Text>().text = "RULES";
         }
 
         if (extraInfoPanel.activeSelf == true) {

@@ -203,15 +203,21 @@ public class MenuTests {
     }
 
     [Fact]
-    public void WatchVideoAdOfflineAsksToCheckTheNetAndOnlineShowsTheVideoAndGrants50() {
+    public void WatchVideoAdOfflineAsksToCheckTheNetAndOnlineShowsTheVideoWithoutCoinsOrAReset() {
         Launch();
+        menu.WithComputer();
+        menu.ThreePlayer(true);
+        menu.Coin();
+        EngineHost.reports.Clear();
         Application.internetReachability = NetworkReachability.NotReachable;
         menu.WatchVideoAd();
         Assert.Equal(new[] { "com.tallazo.renretia.RalvaRel.viewShowAd(checknet)" }, EngineHost.reports);
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         menu.WatchVideoAd();
         Assert.Contains("com.tallazo.renretia.RalvaRel.viewShowVideo()", EngineHost.reports);
-        Assert.Equal("50", menu.scoreText.text);
+        Assert.Equal(0, ScoreManager.instance.GetCurrentScore());
+        Assert.True(menu.coinPanel.activeSelf && menu.panelSelectionParent.activeSelf);
+        Assert.Equal(3, PlayerPrefs.GetInt("NoOfPlayers"));
     }
 
     [Fact]
