@@ -471,7 +471,7 @@ public class MenuHandler : MonoBehaviour {
     public void WatchVideoAd() {
         if (Application.internetReachability == NetworkReachability.NotReachable) {
             AndroidJavaClass obj = new AndroidJavaClass("com.tallazo.renretia.RalvaRel");
-            obj.CallStatic("viewShowAd", new object[1] { "checknet" });
+            obj.CallStatic("viewShowAd", "checknet");
         } else {
             AndroidJavaClass obj = new AndroidJavaClass("com.tallazo.renretia.RalvaRel");
             obj.CallStatic("viewShowVideo");

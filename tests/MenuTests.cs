@@ -1,5 +1,5 @@
-// One test for each job of the menu, then the branches they rest on. Each test builds the menu scene through the
-// example's own code, clicks as a player would and steps the stand-in's clock.
+// One test for each thing a player does in the menu, then the branches they rest on. Each test builds the menu
+// scene through the example's own code, clicks as a player would and steps the stand-in's clock.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
